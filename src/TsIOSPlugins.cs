@@ -57,9 +57,7 @@ public static class TsIOSPlugins
         }
         else
         {
-            // Zero also means a full iOS disk, so callers cannot tell that apart from running
-            // elsewhere.
-            return 0;
+            return -1;
         }
     }
     
